@@ -25,7 +25,7 @@ public class Enemy : MonoBehaviour
 	// イメージ用
 	bool isDead;
 	int isDamage;
-	int isClitical;
+	int isCritical;
 	Vector3 position_org;
 	int timer;
 	int attackTimer;
@@ -242,7 +242,7 @@ public class Enemy : MonoBehaviour
 			}
 			
 			// ダメージ
-			if (isDamage > 0 || isClitical > 0)
+			if (isDamage > 0 || isCritical > 0)
 			{
 				float vibrat = 0;
 				if (isDamage > 0)
@@ -258,10 +258,10 @@ public class Enemy : MonoBehaviour
 					}
 				}
 				// Checked second, so when both counters run the larger critical shake wins.
-				if (isClitical > 0)
+				if (isCritical > 0)
 				{
-					isClitical--;
-					if (isClitical <= 0)
+					isCritical--;
+					if (isCritical <= 0)
 					{
 						transform.position = position_org;
 					}
@@ -310,9 +310,9 @@ public class Enemy : MonoBehaviour
 	}
 
 	// クリティカルをセットする
-	public void SetClitical(int v)
+	public void SetCritical(int v)
 	{
-		isClitical = v;
+		isCritical = v;
 	}
 
 	// クリック
@@ -389,7 +389,7 @@ public class Enemy : MonoBehaviour
 				else
 				{
 					int v_damage = 0;
-					int v_clitical = 0;
+					int v_critical = 0;
 					
 					// 振動値の設定
 					if (damage > 0)
@@ -397,8 +397,8 @@ public class Enemy : MonoBehaviour
 						// Reuses the critical roll to pick the stronger shake.
 						if (probability >= luck)
 						{
-							SetClitical(7);
-							v_clitical = 7;
+							SetCritical(7);
+							v_critical = 7;
 						}
 						else
 						{
@@ -411,7 +411,7 @@ public class Enemy : MonoBehaviour
 					}
 
 					Sound.PlaySe("se_attack", 1);
-					mainMgr.ShowHeadRightEnemy(enemy_id, enemy_prefab, enemy_name, hp, hp_max, v_damage, v_clitical);
+					mainMgr.ShowHeadRightEnemy(enemy_id, enemy_prefab, enemy_name, hp, hp_max, v_damage, v_critical);
 				}
 			}
 			else
@@ -499,7 +499,7 @@ public class Enemy : MonoBehaviour
 		timer = 0;
 		isDead = true;
 		isDamage = 0;
-		isClitical = 0;
+		isCritical = 0;
 		// 進化の洞窟は、属性を残すと復活し無限にお金がもらえるため、ここでフラグ設定はしない。
 		if(clear_cnt > 0)
 		{

@@ -204,7 +204,7 @@ public class MainMgr : MonoBehaviour
 	}
 
 	// Shows a display copy of the enemy; the copy of another enemy is replaced.
-	public void ShowHeadRightEnemy(int enemy_id, string enemy_prefab, string enemy_name, int hp, int hp_max, int v_damage, int v_clitical)
+	public void ShowHeadRightEnemy(int enemy_id, string enemy_prefab, string enemy_name, int hp, int hp_max, int v_damage, int v_critical)
 	{
 		ShowHeadRight(enemy_name + " HP " + hp + "/" + hp_max, false, true);
 		if (!headRightEnemy || headRightEnemyId != enemy_id)
@@ -226,9 +226,9 @@ public class MainMgr : MonoBehaviour
 		{
 			headRightEnemy.SetDamage(v_damage);
 		}
-		if (v_clitical > 0)
+		if (v_critical > 0)
 		{
-			headRightEnemy.SetClitical(v_clitical);
+			headRightEnemy.SetCritical(v_critical);
 		}
 	}
 
