@@ -373,8 +373,7 @@ public class Enemy : MonoBehaviour
 					if (loads)
 					{
 						GameObject instances = Instantiate(loads);
-						Vector3 pos = transform.position;
-						instances.transform.position = pos;
+						instances.transform.position = transform.position;
 					}
 				}
 
@@ -440,8 +439,7 @@ public class Enemy : MonoBehaviour
 					if (loads)
 					{
 						GameObject instances = Instantiate(loads);
-						Vector3 pos = player.transform.position;
-						instances.transform.position = pos;
+						instances.transform.position = player.transform.position;
 					}
 				}
 
