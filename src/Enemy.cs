@@ -134,7 +134,8 @@ public class Enemy : MonoBehaviour
 		}
 		else if (enemy_prefab == "Enemy060")
 		{
-			// Enemy060 stays boosted unless all three items 57, 58 and 59 are owned.
+			// Enemy060 stays boosted unless all three items 58, 59 and 60 (is_item[57] to [59]) are
+			// owned.
 			if (mainMgr.is_item[57] == 0 || mainMgr.is_item[58] == 0 || mainMgr.is_item[59] == 0)
 			{
 				speed = 999999999;
@@ -208,8 +209,9 @@ public class Enemy : MonoBehaviour
 			if (attackTimer > 0)
 			{
 				attackTimer++;
-				// Holding the tap repeats Attack every modTimer steps; the highest owned item
-				// among 28 to 23 sets the rate, and with none of them the default never comes due.
+				// Holding the tap repeats Attack every modTimer steps; the highest owned item among 29
+				// to 24 (is_item[28] to [23]) sets the rate, and with none of them the default never
+				// comes due.
 				int modTimer = 99999999;
 				if (mainMgr.is_item[28] == 1)
 				{
