@@ -178,7 +178,7 @@ public static class Host
 		MainMgr mainMgr = Make("MainMgr", null, 0, 0).AddComponent<MainMgr>();
 		mainMgr.floor = floor;
 		mainMgr.clear_cnt = 2;
-		for (int i = 0; i < 60; i++)
+		for (int i = 0; i < mainMgr.item_names.Length; i++)
 		{
 			mainMgr.item_names[i] = "ITEM" + (i + 1);
 		}
@@ -211,7 +211,7 @@ public static class Host
 		GameObject itemDisp = Make("ItemDisp", headRight, 0, 0);
 		itemDisp.AddComponent<SpriteRenderer>();
 		HeadRightItemDisp disp = itemDisp.AddComponent<HeadRightItemDisp>();
-		for (int i = 1; i <= 60; i++)
+		for (int i = 1; i <= mainMgr.is_item.Length; i++)
 		{
 			typeof(HeadRightItemDisp).GetField("SprItem" + i).SetValue(disp, new Sprite { name = "item" + i });
 		}
@@ -229,7 +229,7 @@ public static class Host
 
 		GameObject mItem = Sprite("MItem", null, 0, 0);
 		mItem.AddComponent<MItem>();
-		for (int i = 1; i <= 60; i++)
+		for (int i = 1; i <= mainMgr.is_item.Length; i++)
 		{
 			Sprite("Item" + i, mItem, (i - 1) % 10 * 0.5f - 2.25f, 2 - (i - 1) / 10 * 0.5f).AddComponent<MItemItem>().item_id = i;
 		}

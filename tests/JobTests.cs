@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// One test a job of shared/JOBS.md, then the rules they rest on, all through the example host's
+// One test a job of the game, then the rules they rest on, all through the example host's
 // scenes and commands. One class: the engine's state is shared, so the tests run one at a time.
 public class JobTests
 {
@@ -227,13 +227,13 @@ public class JobTests
 	public void Shop_CapsAtMax()
 	{
 		player.gold = 100000;
-		player.hp_max = 9997;
-		player.hp = 9997;
-		player.hp_price = 9950;
-		player.str = 9998;
+		player.hp_max = mainMgr.max - 2;
+		player.hp = mainMgr.max - 2;
+		player.hp_price = mainMgr.max - 49;
+		player.str = mainMgr.max - 1;
 		Play("open shop", "tap MShop/BuyHP", "tap MShop/BuySTR", "tap MShop/BuySTR");
-		Assert.Equal((9999, 9999, 9999), (player.hp_max, player.hp, player.hp_price));
-		Assert.Equal((9999, 100000 - 9950 - 100), (player.str, player.gold));
+		Assert.Equal((mainMgr.max, mainMgr.max, mainMgr.max), (player.hp_max, player.hp, player.hp_price));
+		Assert.Equal((mainMgr.max, 100000 - (mainMgr.max - 49) - 100), (player.str, player.gold));
 	}
 
 	[Fact]
